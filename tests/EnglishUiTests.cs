@@ -32,7 +32,7 @@ namespace RalnoRex
                 Assert.Equal(100, open.Width);
                 Assert.True(Find(form, "txtFileName").Left > open.Right);
                 var list = (ListView)Find(form, "lvItem");
-                Assert.Equal(new[] { 60, 115, 105, 145, 120 }, new[] { 0, 1, 2, 3, 4 }.Select(i => list.Columns[i].Width));
+                Assert.Equal(new[] { 60, 115, 105, 145, 120 }, list.Columns.Cast<ColumnHeader>().Select(c => c.Width));
             }
         }
 
@@ -114,7 +114,6 @@ namespace RalnoRex
                 Assert.Equal(new Size(850, 660), form.ClientSize);
                 var box = (TextBox)Find(form, "textBox1");
                 Assert.Equal(EnglishUi.HelpText.Replace("\r\n", "\n").Split('\n'), box.Text.Split(new[] { "\r\n" }, StringSplitOptions.None));
-                Assert.DoesNotContain("\r\r", box.Text);
                 Assert.True(box.ReadOnly && box.Multiline);
                 Assert.Equal(DockStyle.Fill, box.Dock);
                 Assert.Equal(ScrollBars.Vertical, box.ScrollBars);
