@@ -99,7 +99,7 @@ Verification: English text and software replay tests are separate from a physica
         {
             // Labels at 18 pt or larger keep their font, so large display labels are not shrunk to
             // 9 pt. The existing style, such as bold, is kept.
-            if ((c is Button || c is ComboBox || c is ListView || (c is Label && c.Font.Size < 18f)))
+            if (c is Button || c is ComboBox || c is ListView || (c is Label && c.Font.Size < 18f))
                 c.Font = new Font("Arial", 9f, c.Font.Style);
             if (c is Button) ((Button)c).AutoEllipsis = false;
             foreach (Control child in c.Controls) Style(child);
