@@ -66,7 +66,7 @@ Verification: English text and software replay tests are separate from a physica
                 var list = (ListView)items[0];
                 int[] widths = { 60, 115, 105, 145, 120 };
                 // Never touches columns past the fifth and tolerates a list with fewer columns.
-                for (int i = 0; i < 5 && i < list.Columns.Count; i++) list.Columns[i].Width = widths[i];
+                for (int i = 0; i < widths.Length && i < list.Columns.Count; i++) list.Columns[i].Width = widths[i];
             }
         }
 
