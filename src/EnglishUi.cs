@@ -79,7 +79,7 @@ Verification: English text and software replay tests are separate from a physica
 
         private static void FillHelp(Control c)
         {
-            if (c is TextBox && c.Name == "textBox1")
+            if (c is TextBox box && c.Name == "textBox1")
             {
                 // Collapse CRLF to LF first so the second replace cannot produce CR CR LF. A
                 // TextBox only breaks lines on CRLF, whatever line endings the verbatim string has
@@ -87,9 +87,9 @@ Verification: English text and software replay tests are separate from a physica
                 c.Text = HelpText.Replace("\r\n", "\n").Replace("\n", "\r\n");
                 c.Font = new Font("Arial", 10f);
                 c.Dock = DockStyle.Fill;
-                ((TextBox)c).Multiline = true;
-                ((TextBox)c).ReadOnly = true;
-                ((TextBox)c).ScrollBars = ScrollBars.Vertical;
+                box.Multiline = true;
+                box.ReadOnly = true;
+                box.ScrollBars = ScrollBars.Vertical;
             }
             // Recurse so a nested textBox1 is still found.
             foreach (Control child in c.Controls) FillHelp(child);
